@@ -1,0 +1,9 @@
+namespace Brimeto.Ssi
+{
+    /// <summary>
+    /// Names a kind of interface; each instance is one kind.
+    /// </summary>
+    public class InterfaceType
+    {
+    }
+}

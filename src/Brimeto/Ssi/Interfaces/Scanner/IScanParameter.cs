@@ -1,0 +1,9 @@
+namespace Brimeto.Ssi.Interfaces.Scanner
+{
+    /// <summary>
+    /// Parameters of a scan; a device's driver supplies the class.
+    /// </summary>
+    public interface IScanParameter
+    {
+    }
+}
