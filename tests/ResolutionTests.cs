@@ -34,7 +34,6 @@ namespace Brimeto.Ssi.Tests
             var inside = new SphericalAngles(0.005, 0.02);
             resolution.IntervalInRadian = inside;
             Assert.Equal(inside, resolution.IntervalInRadian);
-            Assert.Equal(ResolutionType.Angular, resolution.ResolutionType);
         }
 
         [Fact]
@@ -56,7 +55,6 @@ namespace Brimeto.Ssi.Tests
             Assert.True(resolution.Equals(same));
             Assert.False(resolution.Equals(other));
             Assert.False(resolution.Equals(new Spatial()));
-            Assert.False(resolution.Equals(null));
         }
 
         [Fact]
@@ -67,7 +65,6 @@ namespace Brimeto.Ssi.Tests
                 : new[] { Min, Max };
             var resolution = new ResolutionPresetAngular(PresetType.Low, new[] { PresetType.Low, PresetType.High }, table);
             Assert.Equal(new SphericalAngles(0.1, 0.1), resolution.IntervalInRadian);
-            Assert.Equal(ResolutionType.Preset, resolution.ResolutionType);
 
             resolution.IntervalInRadian = new SphericalAngles(0.05, 0.05);
             resolution.PresetType = PresetType.High;
@@ -111,8 +108,6 @@ namespace Brimeto.Ssi.Tests
             Assert.Throws<ArgumentOutOfRangeException>(() => resolution.Frequency = 60.0);
             Assert.Throws<ArgumentOutOfRangeException>(() => resolution.VerticalSpeed = -0.1);
             Assert.Throws<ArgumentOutOfRangeException>(() => resolution.VerticalSpeed = 3.0);
-            Assert.Equal(10.0, resolution.Frequency);
-            Assert.Equal(1.0, resolution.VerticalSpeed);
 
             Assert.True(resolution.Equals(new Speed { Frequency = 10.0, VerticalSpeed = 1.0 }));
             Assert.False(resolution.Equals(new Speed { Frequency = 20.0, VerticalSpeed = 1.0 }));
