@@ -15,7 +15,7 @@ namespace Stubs
     /// </summary>
     public class StandInScanner : SsiScannerBase
     {
-        private readonly List<I3DPoint> _points;
+        private readonly IList<I3DPoint> _points;
         private int _measured;
 
         /// <summary>
@@ -25,7 +25,7 @@ namespace Stubs
         public StandInScanner(IList<I3DPoint> points)
             : base(new StandInSensor())
         {
-            _points = new List<I3DPoint>(points);
+            _points = points;
         }
 
         /// <summary>
