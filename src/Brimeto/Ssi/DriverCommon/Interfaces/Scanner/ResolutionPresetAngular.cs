@@ -11,7 +11,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
     /// </summary>
     public class ResolutionPresetAngular : ResolutionAngular, IResolutionPreset
     {
-        private IEnumerable<PresetType> _suppportedPresetTypes;
+        private IEnumerable<PresetType> _supportedPresetTypes;
         private PresetType _preset;
         private Func<PresetType, SphericalAngles[]> _getSphericalAngles;
 
@@ -19,12 +19,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
         /// Constructor.
         /// </summary>
         /// <param name="presetType">Resolution preset.</param>
-        /// <param name="suppportedPresets">Supported resolution presets.</param>
+        /// <param name="supportedPresets">Supported resolution presets.</param>
         /// <param name="getPresetAngular">Get preset <see cref="SphericalAngles"/> to set values.</param>
-        public ResolutionPresetAngular(PresetType presetType, IEnumerable<PresetType> suppportedPresets,
+        public ResolutionPresetAngular(PresetType presetType, IEnumerable<PresetType> supportedPresets,
             Func<PresetType, SphericalAngles[]> getPresetAngular)
         {
-            _suppportedPresetTypes = suppportedPresets;
+            _supportedPresetTypes = supportedPresets;
             _getSphericalAngles = getPresetAngular;
             // Setting the preset here calls the delegate, so getPresetAngular must not be null.
             PresetType = presetType;
@@ -52,7 +52,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
         /// <summary>
         /// Supported resolution presets.
         /// </summary>
-        public IEnumerable<PresetType> ListSupportedPresetTypes { get { return _suppportedPresetTypes; } }
+        public IEnumerable<PresetType> ListSupportedPresetTypes { get { return _supportedPresetTypes; } }
         /// <summary>
         /// IResolution.
         /// </summary>
