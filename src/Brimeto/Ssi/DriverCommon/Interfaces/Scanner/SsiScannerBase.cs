@@ -302,9 +302,9 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
         /// <summary>
         /// Always reports the scanner interface type, whatever the sensor.
         /// </summary>
-        public global::Brimeto.Ssi.InterfaceType InterfaceType
+        public InterfaceType InterfaceType
         {
-            get { return global::Brimeto.Ssi.Interfaces.Scanner.InterfaceTypeScanner.Scanner; }
+            get { return InterfaceTypeScanner.Scanner; }
         }
     }
 }
