@@ -49,7 +49,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
         
         #endregion
 
-        #region ISsiIScanner implementation
+        #region ISsiScanner implementation
 
         /// <summary>
         /// This event occurs when data point arrives.
