@@ -246,7 +246,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
         /// </summary>
         public virtual IAsyncResult BeginStartScan(IScanParameter scanParameter, AsyncCallback callback, object state)
         {
-            return AsyncHelper.BeginMethod<IScanParameter>(this.StartScan, scanParameter, callback, state);
+            return AsyncHelper.BeginMethod(this.StartScan, scanParameter, callback, state);
         }
         /// <summary>
         /// Same as the overload above, with no caller state.
@@ -261,7 +261,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
         }
         public virtual IAsyncResult BeginStopScan(AsyncCallback callback, object state)
         {
-            return AsyncHelper.BeginMethod(new Action(this.StopScan), callback, state);
+            return AsyncHelper.BeginMethod(this.StopScan, callback, state);
         }
         public virtual IAsyncResult BeginStopScan(AsyncCallback callback)
         {
@@ -273,7 +273,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
         }
         public virtual IAsyncResult BeginSuspendScan(AsyncCallback callback, object state)
         {
-            return AsyncHelper.BeginMethod(new Action(this.SuspendScan), callback, state);
+            return AsyncHelper.BeginMethod(this.SuspendScan, callback, state);
         }
         public virtual IAsyncResult BeginSuspendScan(AsyncCallback callback)
         {
@@ -285,7 +285,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
         }
         public virtual IAsyncResult BeginResumeScan(AsyncCallback callback, object state)
         {
-            return AsyncHelper.BeginMethod(new Action(this.ResumeScan), callback, state);
+            return AsyncHelper.BeginMethod(this.ResumeScan, callback, state);
         }
         public virtual IAsyncResult BeginResumeScan(AsyncCallback callback)
         {
